@@ -1,0 +1,40 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Windows;
+using System.Windows.Media;
+using System.Windows.Media.Imaging;
+
+namespace MinimizeToSystemTrayDemo2
+{
+    public class IconSource
+    {
+        public Icon Icon { get; }
+
+        public ImageSource Source { get; }
+
+
+        private IconSource()
+        {
+        }
+
+        public IconSource(string key)
+        {
+            Uri uri = new($"pack://application:,,,/{key}.ico", UriKind.Absolute);
+            Stream? stream = Application.GetResourceStream(uri)?.Stream;
+            // A missing resource fails here rather than later inside the Icon constructor.
+            if (stream is null)
+            {
+                throw new System.InvalidOperationException();
+            }
+            // The tray needs a System.Drawing icon, while the WPF window needs an ImageSource from
+            // the same file.
+            Icon = new Icon(stream);
+            BitmapImage bitmapImage = new();
+            bitmapImage.BeginInit();
+            bitmapImage.UriSource = uri;
+            bitmapImage.EndInit();
+            Source = bitmapImage;
+        }
+    }
+}
