@@ -21,7 +21,8 @@ namespace MinimizeToSystemTrayDemo2
         public IconSource(string key)
         {
             Uri uri = new($"pack://application:,,,/{key}.ico", UriKind.Absolute);
-            Stream? stream = Application.GetResourceStream(uri)?.Stream;
+            // Icon copies the stream's bytes, so the stream is disposed when the constructor ends.
+            using Stream? stream = Application.GetResourceStream(uri)?.Stream;
             // A missing resource fails here rather than later inside the Icon constructor.
             if (stream is null)
             {
