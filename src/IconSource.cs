@@ -26,7 +26,7 @@ namespace MinimizeToSystemTrayDemo2
             // A missing resource fails here rather than later inside the Icon constructor.
             if (stream is null)
             {
-                throw new System.InvalidOperationException();
+                throw new InvalidOperationException();
             }
             // The tray needs a System.Drawing icon, while the WPF window needs an ImageSource from
             // the same file.

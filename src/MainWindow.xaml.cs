@@ -26,7 +26,7 @@ namespace MinimizeToSystemTrayDemo2
 
             // List order must match the radio button tags in the XAML: Red 0, Blue 1, Green 2,
             // Yellow 3.
-            _iconSources = new List<string>() { "Red", "Blue", "Green", "Yellow" }.Select((string name) => new IconSource(name)).ToList();
+            _iconSources = new List<string>() { "Red", "Blue", "Green", "Yellow" }.Select(name => new IconSource(name)).ToList();
 
             _iconToolTips = new List<string>() { "Tool Tip A", "Tool Tip B", "Tool Tip C", "Tool Tip D" };
 
